@@ -43,7 +43,7 @@ namespace UnityEngine {
 			Engine.Log (gameObject.name + ": Animation.Play " + name);
 		}
 
-		public bool IsPlaying (string name) => playing != null && playing == this[name];
+		public bool IsPlaying (string name) => playing == this[name];
 
 		internal void Advance () {
 			if (playing != null)
