@@ -68,16 +68,16 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum ForceMode2D { Force, Impulse }
+	public enum ForceMode2D { Impulse }
 
 	// Mass 1 and gravity 9.81; the body stands on a floor at the height it was placed.
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
 		float? floor;
 
+		// The scripts push only with impulses, which change velocity at once.
 		public void AddRelativeForce (Vector2 force, ForceMode2D mode) {
-			var share = mode == ForceMode2D.Impulse ? 1 : Time.deltaTime;
-			velocity = new Vector2 (velocity.x + force.x * share, velocity.y + force.y * share);
+			velocity = new Vector2 (velocity.x + force.x, velocity.y + force.y);
 		}
 
 		internal void Step () {

@@ -85,14 +85,15 @@ namespace UnityEngine {
 			var scripts = objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			scripts.ForEach (Begin);
 			scripts.ForEach (script => Send (script, "Update"));
-			touching.IntersectWith (contacts.Select (pair => pair[0] + "+" + pair[1]));
+			touching.IntersectWith (contacts.Select (pair => string.Join ("+", pair)));
 			foreach (var pair in contacts) {
+				var key = string.Join ("+", pair);
 				GameObject one = Find (pair[0]), other = Find (pair[1]);
 				if (one == null || other == null || !one.activeSelf || !other.activeSelf) {
-					touching.Remove (pair[0] + "+" + pair[1]);
+					touching.Remove (key);
 					continue;
 				}
-				var enter = touching.Add (pair[0] + "+" + pair[1]);
+				var enter = touching.Add (key);
 				Touch (one, other, enter);
 				Touch (other, one, enter);
 			}
