@@ -10,6 +10,7 @@ public class CobraBehaviour : MonoBehaviour {
 	private PlayerVida vida;
 	private PlayerControl playerc;
 	private bool ataque;	
+	private bool esperando;
 	// Use this for initialization
 	void Start () {
 			vida = FindObjectOfType (typeof(PlayerVida)) as PlayerVida;
@@ -37,14 +38,16 @@ public class CobraBehaviour : MonoBehaviour {
 					}
 
 			}
-			// A new coroutine starts every frame, each waiting 1 to 5 whole seconds; only the
-			// ataque flag keeps them from all hitting.
+			// One coroutine at a time waits 1 to 5 whole seconds, then may strike.
 			Ataque();
 	}
 
 	void Ataque (){
 
-		StartCoroutine(atacando());
+		if (!esperando) {
+			esperando = true;
+			StartCoroutine(atacando());
+		}
 	}
 	void Allfalse(){
 		cobranim.SetBool ("esquerda", false);
@@ -84,8 +87,8 @@ public class CobraBehaviour : MonoBehaviour {
 			}
 
 		}
-		// Each coroutine that finds ataque set waits 1 to 7 more seconds before clearing it, so
-		// the pause between strikes is random.
+		// After a strike the coroutine waits 1 to 7 more seconds before clearing ataque, so the
+		// pause between strikes is random.
 		if (!cobranim.GetCurrentAnimatorStateInfo (0).IsName ("cobra atack esquerda") && ataque) {
 			yield return new WaitForSeconds(Random.Range(1,8));
 			ataque=false;
@@ -94,6 +97,6 @@ public class CobraBehaviour : MonoBehaviour {
 			yield return new WaitForSeconds(Random.Range(1,8));
 			ataque = false;
 		}
-
+		esperando = false;
 	}
 }

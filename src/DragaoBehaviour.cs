@@ -13,6 +13,7 @@ public class DragaoBehaviour : MonoBehaviour {
 	private DragaoVida vida;
 	private bool morreu;
 	private Started start;
+	private bool esperando;
 	
 	void Start () {
 		start = FindObjectOfType (typeof(Started)) as Started;
@@ -34,9 +35,12 @@ public class DragaoBehaviour : MonoBehaviour {
 			}
 		// Until Started sets start, the dragon stays idle; after death it stops acting.
 		if (!vida.morto && start.start) {
-						// Coroutines pile up each frame; normal and atacando let only one attack
-						// begin at a time.
-						StartCoroutine (tempoataque ());
+						// One attack timer waits at a time; normal and atacando let an attack
+						// begin only once the last one is over.
+						if (!esperando) {
+								esperando = true;
+								StartCoroutine (tempoataque ());
+						}
 						temponormal ();
 						StartCoroutine (calculador ());
 
@@ -48,7 +52,8 @@ public class DragaoBehaviour : MonoBehaviour {
 
 
 				yield return new WaitForSeconds(Random.Range(4,8));
-					if (normal && !atacando) {
+					esperando = false;
+					if (normal && !atacando && !vida.morto) {
 							// Int Range excludes 3, so sort is 1 or 2 with even odds.
 							sort = Random.Range (1, 3);
 							atacando = true;

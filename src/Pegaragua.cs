@@ -10,6 +10,8 @@ public class Pegaragua : MonoBehaviour {
 	public Animator velho;
 	public GameObject texto2;
 	public Startedfase2 started;
+	private bool apertou;
+	private bool usar;
 	// Use this for initialization
 	void Start () {
 		started = FindObjectOfType (typeof(Startedfase2)) as Startedfase2;
@@ -20,7 +22,15 @@ public class Pegaragua : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		// E is read each frame and kept for the next physics step, where OnTriggerStay2D runs.
+		if (Input.GetKeyDown (KeyCode.E)) {
+			apertou = true;
+		}
+	}
+
+	void FixedUpdate () {
+		usar = apertou;
+		apertou = false;
 	}
 
 	/// <summary>
@@ -31,9 +41,7 @@ public class Pegaragua : MonoBehaviour {
 		if (col.gameObject.name == "Balde" && !baldevazio) {
 			
 			text.text = "Pressione E para pegar o balde";
-			// GetKeyDown inside OnTriggerStay2D only sees presses that coincide with a physics
-			// step.
-			if (Input.GetKeyDown (KeyCode.E)) {
+			if (usar) {
 				text.text = string.Empty;
 				baldevazio = true;
 				col.gameObject.SetActive(false);
@@ -43,7 +51,7 @@ public class Pegaragua : MonoBehaviour {
 		}
 		if (col.gameObject.name == "Poço" && baldevazio) {
 			text.text = "Pressione E para encher o balde";
-			if (Input.GetKeyDown (KeyCode.E)) {
+			if (usar) {
 				text.text = string.Empty;
 				col.gameObject.SetActive(false);
 				baldecheio = true;
@@ -54,7 +62,7 @@ public class Pegaragua : MonoBehaviour {
 					if(baldecheio){
 						text.text = "Apagar as chamas";
 					}
-					if(Input.GetKeyDown(KeyCode.E)){
+					if(usar){
 						// The bucket becomes empty again, but the well is already deactivated, so
 						// it cannot be refilled.
 						baldevazio = true;

@@ -81,10 +81,10 @@ public class arvorevida : MonoBehaviour {
 				if(escolha > 2){
 						escolha = 1;
 				}
-				// ativar is never cleared, so pressing E again starts another timer2 and resets
-				// the flags.
+				// The choice is made once: ativar is cleared, so later presses change nothing.
 				if(Input.GetKeyDown(KeyCode.E)){
 						texto.SetActive(false);
+						ativar = false;
 						if(escolha == 1){
 								player.start = true;
 								StartCoroutine(timer2());

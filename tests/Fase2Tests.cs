@@ -42,9 +42,9 @@ public class Fase2Tests {
 			Game.Play ("0.1");
 		Assert.Equal (80, PlayerVida);
 		Assert.Equal (true, Scene.Parameter ("Cobra", "ataqueesquerda"));
-		Game.Play ("0.7");
+		Game.Play ("1.9");
 		Assert.Equal (80, PlayerVida);
-		for (var step = 0; step < 80 && PlayerVida == 80; step++)
+		for (var step = 0; step < 110 && PlayerVida == 80; step++)
 			Game.Play ("0.1");
 		Assert.True (PlayerVida < 80);
 		Scene.Find ("Player").transform.position = new Vector3 (4, 0, 0);

@@ -34,6 +34,15 @@ public class Fase3Tests {
 		Assert.True (Scene.Find ("texto2").activeSelf);
 		Game.Play ("3");
 		Assert.Equal ("cena final", Application.loadedLevelName);
+		// A one-frame press, in each of the six frames of the physics steps' cycle (each round is 24 frames).
+		for (var frame = 0; frame < 6; frame++) {
+			Game.Begin ("Fase3");
+			Game.Play ("0.2 Player+Balde");
+			Scene.Hold (frame);
+			Scene.Hold (1, KeyCode.E);
+			Scene.Hold (11 - frame);
+			Assert.False (Scene.Find ("Balde").activeSelf);
+		}
 	}
 
 	[Fact]

@@ -102,7 +102,8 @@ public class TesteTests {
 		Game.Play ("1.5");
 		Assert.True (Dragon.IsPlaying ("animacaodragao respirando"));
 		Game.Play ("2");
-		Assert.True (Attacking);
+		Assert.False (Attacking);
+		WaitForAttack ();
 	}
 
 	[Fact]
@@ -140,6 +141,7 @@ public class TesteTests {
 		Assert.True (Dragon.IsPlaying ("animacao dragao morrendo..."));
 		Assert.True (Scene.Find ("velho").activeSelf);
 		Game.Play ("7");
+		Assert.True (Dragon.IsPlaying ("animacao dragao morrendo..."));
 		Assert.Equal (true, Scene.Parameter ("velho", "dissipar"));
 		Assert.True (Scene.Find ("velho").activeSelf);
 		Game.Play ("1");

@@ -69,6 +69,7 @@ namespace UnityEngine {
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly List<(IEnumerator routine, float due)> routines = new List<(IEnumerator, float)> ();
 		static readonly HashSet<string> touching = new HashSet<string> ();
+		static int steps;
 
 		public static GameObject Find (string name) => objects.FirstOrDefault (o => o.name == name);
 
@@ -85,17 +86,17 @@ namespace UnityEngine {
 			var scripts = objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			scripts.ForEach (Begin);
 			scripts.ForEach (script => Send (script, "Update"));
-			touching.IntersectWith (contacts.Select (pair => string.Join ("+", pair)));
-			foreach (var pair in contacts) {
-				var key = string.Join ("+", pair);
-				GameObject one = Find (pair[0]), other = Find (pair[1]);
-				if (one == null || other == null || !one.activeSelf || !other.activeSelf) {
-					touching.Remove (key);
-					continue;
+			// A contact ends at once when its pair is no longer named or an object is gone or off.
+			var live = contacts.Where (pair => pair.All (name => Find (name)?.activeSelf == true)).ToList ();
+			touching.IntersectWith (live.Select (pair => string.Join ("+", pair)));
+			// Physics runs in fixed steps of 0.02 seconds, so one frame in six has no step.
+			for (; steps * 0.02f <= Time.time + 0.001f; steps++) {
+				scripts.ForEach (script => Send (script, "FixedUpdate"));
+				foreach (var pair in live) {
+					var enter = touching.Add (string.Join ("+", pair));
+					Touch (Find (pair[0]), Find (pair[1]), enter);
+					Touch (Find (pair[1]), Find (pair[0]), enter);
 				}
-				var enter = touching.Add (key);
-				Touch (one, other, enter);
-				Touch (other, one, enter);
 			}
 			var due = routines.FindAll (r => Time.time >= r.due - Time.deltaTime / 2);
 			routines.RemoveAll (due.Contains);
